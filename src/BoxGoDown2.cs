@@ -1,0 +1,75 @@
+using UnityEngine;
+
+/// <summary>
+/// Lowers this object in two stages, depending on which layers three linked objects are on.
+/// </summary>
+public class BoxGoDown2 : MonoBehaviour
+{
+    bool isOkay2 = false;
+    bool isOkay3 = false;
+    public float moveSpeed;
+    public GameObject BigBox5;
+    public GameObject Box52;
+    public GameObject Box53;
+    public BlueButton2 Button;
+    public float BigBox5N;
+    public float Box52N;
+    public float Box53N;
+
+    void Update()
+    {
+        ChangeOrder changeOrder1 = BigBox5.GetComponent<ChangeOrder>();
+        ChangeOrder changeOrder2 = Box52.GetComponent<ChangeOrder>();
+        ChangeOrder changeOrder3 = Box53.GetComponent<ChangeOrder>();
+        BigBox5N = changeOrder1.orderFloor;
+        Box52N = changeOrder2.orderFloor;
+        Box53N = changeOrder3.orderFloor;
+        // The flags are only ever set and never cleared. Once the big box leaves floor 3, the
+        // first descent stays enabled.
+        if (BigBox5N != 3)
+        {
+            isOkay2 = true;
+        }
+        // The second stage needs both small boxes off floor 3 at the same time.
+        if(Box52N != 3 && Box53N != 3)
+        {
+            isOkay3 = true;
+        }
+    }
+
+    void FixedUpdate()
+    {
+        if (isOkay2 == true)
+        {
+            GoDown2();
+            // The second descent only runs while the first is enabled. Both use the same speed, so
+            // the object moves twice per step until it is below 4.01.
+            if (isOkay3 == true)
+            {
+                GoDown3();
+            }
+        }
+    }
+
+    private void GoDown2()
+    {
+        Vector3 curPos = transform.position;
+        Vector3 nextPos = Vector3.down * moveSpeed * Time.deltaTime;
+        if (transform.position.y <= 4.01) { return; }
+        transform.position = curPos + nextPos;
+    }
+
+    private void GoDown3()
+    {
+        Vector3 curPos = transform.position;
+        Vector3 nextPos = Vector3.down * moveSpeed * Time.deltaTime;
+        // Reaching the lower bound presses the button again on every physics step after that.
+        if (transform.position.y <= 0.81) { what(); return; }
+        transform.position = curPos + nextPos;
+    }
+
+    private void what()
+    {
+        Button.GetComponent<BlueButton2>().ButtonWork();
+    }
+}
