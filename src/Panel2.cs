@@ -19,6 +19,6 @@ public class Panel2 : MonoBehaviour
         anim.SetTrigger("PanelWork");
         // The panel stays passable after this, since nothing sets it back.
         Kollider.isTrigger = true;
-        gasi.GetComponent<BoxGoDown>().MakeTrue();
+        gasi.GetComponent<GasiGoDown>().MakeTrue();
     }
 }

@@ -210,6 +210,21 @@ public class JobTests
     }
 
     [Fact]
+    public void J8_BlueButton2OpensBothPanelsAndDropsTheirGasi()
+    {
+        Put(44, 1.5f);
+        SceneManager.Play(30);
+        Assert.True(Passable("Panel2a"));
+        Assert.True(Passable("Panel2b"));
+        float start = Y("Gasi1");
+        SceneManager.Play(10);
+        Assert.Equal(start - 1, Y("Gasi1"), 3);
+        SceneManager.Play(40);
+        Assert.InRange(Y("Gasi1"), 0.41f, 0.51f);
+        Assert.InRange(Y("Gasi2"), 0.41f, 0.51f);
+    }
+
+    [Fact]
     public void J9_TheLiftWaitsForItsBoxes_ThenPressesItsButton()
     {
         Click("BigBox2", 0);
