@@ -7,6 +7,7 @@ public class BoxGoDown2 : MonoBehaviour
 {
     bool isOkay2 = false;
     bool isOkay3 = false;
+    bool isPressed = false;
     public float moveSpeed;
     public GameObject BigBox5;
     public GameObject Box52;
@@ -63,8 +64,8 @@ public class BoxGoDown2 : MonoBehaviour
     {
         Vector3 curPos = transform.position;
         Vector3 nextPos = Vector3.down * moveSpeed * Time.deltaTime;
-        // Reaching the lower bound presses the button again on every physics step after that.
-        if (transform.position.y <= 0.81) { what(); return; }
+        // Reaching the lower bound presses the button, once.
+        if (transform.position.y <= 0.81) { if (!isPressed) { isPressed = true; what(); } return; }
         transform.position = curPos + nextPos;
     }
 

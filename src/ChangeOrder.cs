@@ -69,12 +69,11 @@ public class ChangeOrder : MonoBehaviour
 
     private int WhichObject()
     {
-        Vector2 touchedPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        // A zero-direction raycast only returns the collider under the cursor point.
-        RaycastHit2D WhatObject = Physics2D.Raycast(touchedPos,Vector2.zero);
-        UILayerImgNb = WhichObjectImg(WhatObject.collider.tag);
+        // The hovered object is this one, so its own tag picks the image, not another collider under
+        // the cursor point.
+        UILayerImgNb = WhichObjectImg(tag);
         // These tags show display index 5 instead of a floor number.
-        if (WhatObject.collider.tag == "Player" || WhatObject.collider.tag == "BlueButton" || WhatObject.collider.tag == "Panel")
+        if (tag == "Player" || tag == "BlueButton" || tag == "Panel")
         {
             UILayerNb = 5;
         }

@@ -17,10 +17,9 @@ public class nonObjectChangeOrder : MonoBehaviour
 
     private void WhichObject()
     {
-        Vector2 touchedPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        RaycastHit2D WhatObject = Physics2D.Raycast(touchedPos, Vector2.zero);
-        // An unlisted tag reuses the previous indexes. A miss leaves the collider null.
-        switch (WhatObject.collider.tag)
+        // The hovered object is this one, so its own tag decides. An unlisted tag reuses the previous
+        // indexes.
+        switch (tag)
         {
             case "Brick":
                 UILayerNb = 5;
