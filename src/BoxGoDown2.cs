@@ -65,11 +65,11 @@ public class BoxGoDown2 : MonoBehaviour
         Vector3 curPos = transform.position;
         Vector3 nextPos = Vector3.down * moveSpeed * Time.deltaTime;
         // Reaching the lower bound presses the button, once.
-        if (transform.position.y <= 0.81) { if (!isPressed) { isPressed = true; what(); } return; }
+        if (transform.position.y <= 0.81) { if (!isPressed) { isPressed = true; PressButton(); } return; }
         transform.position = curPos + nextPos;
     }
 
-    private void what()
+    private void PressButton()
     {
         Button.GetComponent<BlueButton2>().ButtonWork();
     }

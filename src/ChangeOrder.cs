@@ -14,7 +14,7 @@ public class ChangeOrder : MonoBehaviour
     public int objectOrderNumber;
     public int UILayerNb;
     public int UILayerImgNb;
-    private int k;
+    private int objectImgNb;
 
     private void Awake()
     {
@@ -36,10 +36,10 @@ public class ChangeOrder : MonoBehaviour
 
     private void OnMouseOver()
     {
-        k = WhichObject();
+        objectImgNb = WhichObject();
         // Image numbers 3, 5 and 6 (Player, Brick, BackGround) cannot change floor. The display is
         // still updated.
-        if (k == 3 || k == 5 || k == 6)
+        if (objectImgNb == 3 || objectImgNb == 5 || objectImgNb == 6)
         {
             return;
         }

@@ -6,9 +6,9 @@ using UnityEngine;
 public class nonObjectChangeOrder : MonoBehaviour
 {
     public GameManager manger;
-    int UILayerNb;
-    int UILayerNb2;
-    int UILayerNb3;
+    int UILayerImgNb;
+    int UILayerTextNb;
+    int UILayerBarNb;
 
     private void OnMouseOver()
     {
@@ -22,24 +22,24 @@ public class nonObjectChangeOrder : MonoBehaviour
         switch (tag)
         {
             case "Brick":
-                UILayerNb = 5;
-                UILayerNb2 = 5;
-                UILayerNb3 = 5;
+                UILayerImgNb = 5;
+                UILayerTextNb = 5;
+                UILayerBarNb = 5;
                 break;
             case "BackGround":
-                UILayerNb = 6;
-                UILayerNb2 = 4;
-                UILayerNb3 = 4;
+                UILayerImgNb = 6;
+                UILayerTextNb = 4;
+                UILayerBarNb = 4;
                 break;
             case "Gasi":
                 // Image 10 is for Gasi, so layerImg needs at least 11 entries.
-                UILayerNb = 10;
-                UILayerNb2 = 5;
-                UILayerNb3 = 5;
+                UILayerImgNb = 10;
+                UILayerTextNb = 5;
+                UILayerBarNb = 5;
                 break;
         }
-        manger.UI_LayerImg(UILayerNb);
-        manger.UI_LayerText(UILayerNb2);
-        manger.UI_LayerBar(UILayerNb3);
+        manger.UI_LayerImg(UILayerImgNb);
+        manger.UI_LayerText(UILayerTextNb);
+        manger.UI_LayerBar(UILayerBarNb);
     }
 }
