@@ -29,7 +29,7 @@ public class BigBox : MonoBehaviour
                 return; 
             }
             // The companion collider stops being a trigger here, so the player can stand on it.
-            ToTrigger.GetComponent<ChangetoTrigger>().ToTrigger();
+            ToTrigger.GetComponent<ChangetoTrigger>().ToSolid();
         }
     }
 
@@ -40,14 +40,14 @@ public class BigBox : MonoBehaviour
         // passable at once.
         if (collision.gameObject.tag == "Player" && !isSameOrder)
         {
-            ToTrigger.GetComponent<ChangetoTrigger>().ToNotTrigger();
+            ToTrigger.GetComponent<ChangetoTrigger>().ToPassable();
         }
     }
     void OnCollisionExit2D(Collision2D collision)
     {
         if (collision.gameObject.tag == "Player" )
         {
-            ToTrigger.GetComponent<ChangetoTrigger>().ToNotTrigger();
+            ToTrigger.GetComponent<ChangetoTrigger>().ToPassable();
         }
     }
 }

@@ -27,7 +27,7 @@ public class Box : MonoBehaviour
                 return; 
             }
             // The companion collider becomes solid here.
-            ToTrigger.GetComponent<ChangetoTrigger>().ToTrigger();
+            ToTrigger.GetComponent<ChangetoTrigger>().ToSolid();
         }
     }
 
@@ -37,7 +37,7 @@ public class Box : MonoBehaviour
         // A layer mismatch during contact makes the collider passable again.
         if (collision.gameObject.tag == "Player" && !isSameOrder)
         {
-            ToTrigger.GetComponent<ChangetoTrigger>().ToNotTrigger();
+            ToTrigger.GetComponent<ChangetoTrigger>().ToPassable();
         }
     }
 
@@ -46,7 +46,7 @@ public class Box : MonoBehaviour
         // Leaving contact always restores the passable state, whatever the layers are.
         if (collision.gameObject.tag == "Player")
         {
-            ToTrigger.GetComponent<ChangetoTrigger>().ToNotTrigger();
+            ToTrigger.GetComponent<ChangetoTrigger>().ToPassable();
         }
     }
 

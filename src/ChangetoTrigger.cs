@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Toggles this object's own collider. Note the inverted names: ToTrigger makes it solid.
+/// Toggles this object's own collider between solid and passable.
 /// </summary>
 public class ChangetoTrigger : MonoBehaviour
 {
@@ -13,11 +13,11 @@ public class ChangetoTrigger : MonoBehaviour
         Kollider.isTrigger = true;
 
     }
-    public void ToTrigger()
+    public void ToSolid()
     {
         Kollider.isTrigger = false;
     }
-    public void ToNotTrigger()
+    public void ToPassable()
     {
         Kollider.isTrigger = true;
     }

@@ -20,7 +20,7 @@ public class Items : MonoBehaviour
             }
             // The key is hidden before the player is flagged, so it cannot be collected twice.
             gameObject.SetActive(false);
-            player.hasKey();
+            player.TakeKey();
             }
         }
     }

@@ -75,7 +75,7 @@ public class Player : MonoBehaviour
         }
     }
 
-    public void hasKey()
+    public void TakeKey()
     {
         haveKey = true;
     }
