@@ -19,12 +19,9 @@ public class BoxGoDown2 : MonoBehaviour
 
     void Update()
     {
-        ChangeOrder changeOrder1 = BigBox5.GetComponent<ChangeOrder>();
-        ChangeOrder changeOrder2 = Box52.GetComponent<ChangeOrder>();
-        ChangeOrder changeOrder3 = Box53.GetComponent<ChangeOrder>();
-        BigBox5N = changeOrder1.orderFloor;
-        Box52N = changeOrder2.orderFloor;
-        Box53N = changeOrder3.orderFloor;
+        BigBox5N = BigBox5.GetComponent<ChangeOrder>().orderFloor;
+        Box52N = Box52.GetComponent<ChangeOrder>().orderFloor;
+        Box53N = Box53.GetComponent<ChangeOrder>().orderFloor;
         // The flags are only ever set and never cleared. Once the big box leaves floor 3, the
         // first descent stays enabled.
         if (BigBox5N != 3)

@@ -46,17 +46,12 @@ public class GameManager : MonoBehaviour
     {
         // StageManager counts from 1, so stage 1 uses index 0 of every per-stage array.
         preStage = stage.stageNum - 1;
-        ChangeOrder PlayerOrder = player.GetComponent<ChangeOrder>();
+        playerOrder = player.GetComponent<ChangeOrder>().orderFloor;
         // Each of the key, box, bigBox and door arrays needs one entry per stage, in stage order.
-        ChangeOrder KeyOrder = key[preStage].GetComponent<ChangeOrder>();
-        ChangeOrder BoxOrder = box[preStage].GetComponent<ChangeOrder>();
-        ChangeOrder BigBoxOrder = bigBox[preStage].GetComponent<ChangeOrder>();
-        ChangeOrder DoorOrder = door[preStage].GetComponent<ChangeOrder>();
-        playerOrder = PlayerOrder.orderFloor;
-        keyOrder = KeyOrder.orderFloor;
-        boxOrder = BoxOrder.orderFloor;
-        bigBoxOrder = BigBoxOrder.orderFloor;
-        doorOrder = DoorOrder.orderFloor;
+        keyOrder = key[preStage].GetComponent<ChangeOrder>().orderFloor;
+        boxOrder = box[preStage].GetComponent<ChangeOrder>().orderFloor;
+        bigBoxOrder = bigBox[preStage].GetComponent<ChangeOrder>().orderFloor;
+        doorOrder = door[preStage].GetComponent<ChangeOrder>().orderFloor;
 
         // Cancel toggles the menu on each press.
         if (Input.GetButtonDown("Cancel"))
