@@ -51,7 +51,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J1_PlayerWalksJumpsAndLands()
+    public void PlayerWalksJumpsAndLands()
     {
         var animator = Get("Player").GetComponent<Animator>();
         Input.SetAxis("Horizontal", 1);
@@ -75,7 +75,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J2_ClicksMoveAnObjectBetweenFloors()
+    public void ClicksMoveAnObjectBetweenFloors()
     {
         Click("Box1", 1);
         Assert.Equal(2, Floor("Box1"));
@@ -102,7 +102,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J3_TheLayerDisplayShowsWhatIsUnderTheMouse()
+    public void TheLayerDisplayShowsWhatIsUnderTheMouse()
     {
         Assert.Equal((0, 3, 0), Shown());
         Click("Box1");
@@ -118,7 +118,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J4_ABoxOnThePlayersFloorHoldsItUntilItLeaves()
+    public void ABoxOnThePlayersFloorHoldsItUntilItLeaves()
     {
         Click("Box1", 1);
         Put(1, 2);
@@ -154,7 +154,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J5_ThePlayerTakesTheKeyOnItsFloor()
+    public void ThePlayerTakesTheKeyOnItsFloor()
     {
         var key = Get("Key1");
         Put(1, 3);
@@ -165,7 +165,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J6_TheDoorFinishesTheStageForAPlayerWithTheKey()
+    public void TheDoorFinishesTheStageForAPlayerWithTheKey()
     {
         Put(1, 3);
         SceneManager.Play(1);
@@ -201,7 +201,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J7_TheBlueButtonDropsTheBox()
+    public void TheBlueButtonDropsTheBox()
     {
         Put(35, 1.5f);
         SceneManager.Play(80);
@@ -210,7 +210,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J8_BlueButton2OpensBothPanelsAndDropsTheirGasi()
+    public void BlueButton2OpensBothPanelsAndDropsTheirGasi()
     {
         Put(44, 1.5f);
         SceneManager.Play(30);
@@ -225,7 +225,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J9_TheLiftWaitsForItsBoxes_ThenPressesItsButton()
+    public void TheLiftWaitsForItsBoxes_ThenPressesItsButton()
     {
         Click("BigBox2", 0);
         SceneManager.Play(60);
@@ -240,7 +240,7 @@ public class JobTests
     }
 
     [Fact]
-    public void J10_CancelTogglesTheMenuAndExitQuits()
+    public void CancelTogglesTheMenuAndExitQuits()
     {
         var gm = Get("GameManager").GetComponent<GameManager>();
         Press("Cancel");
